@@ -55,5 +55,10 @@ static class Play {
 		return GameObject.Find("PlayerParent").transform.GetChild(i).GetComponent<Game_PlayerCtrl>();
 	}
 
+	//敵を倒れたままにして、動かず当たらないようにする
+	public static void Calm() {
+		for (int i = 1; i < Game_StageInit.fldplc; i++) Player(i).SetDie(99999);
+	}
+
 	public static int Cell(int x, int y) { return Game_StageInit.fld[y * Game_StageInit.fldw + x]; }
 }
