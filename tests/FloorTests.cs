@@ -6,12 +6,7 @@ using Xunit;
 public class FloorTests {
 	[Fact]
 	public void FloorStartsFromItsFilesWithBannerHudAndMusic() {
-		Launcher.Boot(false);
-		Game_FinishJudge.stage = 0;
-		Game_FinishJudge.score = 0;
-		Game_FinishJudge.zanki = 4;
-		Game_FinishJudge.extends = 1000;
-		Play.Do("load game", "wait 1");
+		Play.Floor(0, false, 1);
 		string[] rows = File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Resources/Stages/f01.csv"));
 		int dots = rows.Skip(1).SelectMany(r => r.Split(',').Where((v, i) => i % 3 == 1)).Count(v => v == "10" || v == "11");
 		Assert.Equal((21, 19), (Game_StageInit.fldw, Game_StageInit.fldh));

@@ -39,15 +39,15 @@ static class Play {
 		get { AudioSource bgm = Get<AudioSource>("BGM"); return bgm.isPlaying ? bgm.clip.name : null; }
 	}
 
-	//新しいゲームの値でフロアを読み込み、次のフレームがプレイの1回目になるまで進める
-	public static Game_PlayerCtrl Floor(int stage, bool touch = false) {
+	//新しいゲームの値でフロアを読み込み、既定では次のフレームがプレイの1回目になるまで進める
+	public static Game_PlayerCtrl Floor(int stage, bool touch = false, int frames = 241) {
 		Launcher.Boot(touch);
 		Game_FinishJudge.loop = 0;
 		Game_FinishJudge.stage = stage;
 		Game_FinishJudge.score = 0;
 		Game_FinishJudge.zanki = 4;
 		Game_FinishJudge.extends = 1000;
-		Do("load game", "wait 241");
+		Do("load game", "wait " + frames);
 		return Player(0);
 	}
 

@@ -10,7 +10,6 @@ namespace UnityEngine {
 	public static class Engine {
 		public static List<GameObject> objects = new List<GameObject>();		//作られた順
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static int frameCount;
 		internal static List<GameObject> destroys = new List<GameObject>();
 		internal static string activeScene = "", nextScene;
 		static List<MonoBehaviour> pending;		//シーン構築中はAwakeを後回し
@@ -67,7 +66,6 @@ namespace UnityEngine {
 		}
 
 		public static void Frame() {
-			frameCount++;
 			foreach (GameObject go in objects.ToArray()) foreach (MonoBehaviour mb in Behaviours(go)) Tick(mb, false);
 			foreach (GameObject go in objects.ToArray()) foreach (MonoBehaviour mb in Behaviours(go)) Tick(mb, true);
 			List<Collider2D> cols = Physics2D.Active();

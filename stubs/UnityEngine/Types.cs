@@ -12,7 +12,6 @@ namespace UnityEngine {
 		public float x, y, z;
 		public static readonly Vector3 one = new Vector3(1, 1, 1);
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -39,9 +38,8 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random rnd = new System.Random();
+		static readonly System.Random rnd = new System.Random();
 		//最大値は含まない
 		public static int Range(int min, int max) { return rnd.Next(min, max); }
-		public static void InitState(int seed) { rnd = new System.Random(seed); }
 	}
 }
