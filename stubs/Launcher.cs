@@ -54,8 +54,7 @@ public static class Launcher {
 			Input.touchList.Add(new Touch { position = Screen(go) });
 			break;
 		case "lift":
-			Vector2 p = Screen(go);
-			Input.touchList.Remove(new Touch { position = p });
+			Input.touchList.Remove(new Touch { position = Screen(go) });
 			break;
 		case "type":
 			go.GetComponent<InputField>().text = a.Length > 1 ? a[1] : "";

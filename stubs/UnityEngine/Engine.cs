@@ -52,8 +52,9 @@ namespace UnityEngine {
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours(GameObject go) {
+			if (!go.activeInHierarchy) yield break;
 			foreach (Component c in go.components.ToArray()) {
-				if (c is MonoBehaviour mb && mb.enabled && go.activeInHierarchy) yield return mb;
+				if (c is MonoBehaviour mb && mb.enabled) yield return mb;
 			}
 		}
 
