@@ -123,11 +123,11 @@ public class Game_PlayerCtrl : MonoBehaviour {
                                         plpEB.SpeedCEnemys(true);                       //自分のスピードを２倍、相手を減速
                                         break;
                                     case 3:                                         //相手フリック無効化アイテム
-                                        for (a=0 ; a<Game_StageInit.fldh ; a++) {       //すべてのブロックで
+                                        for (c=0 ; c<Game_StageInit.fldh ; c++) {       //すべてのブロックで
                                             for (b=0 ; b<Game_StageInit.fldw ; b++) {   //ステージ配列の中から
-                                                if (Game_StageInit.fld[a*Game_StageInit.fldw+b]==10) {  //フリック有効マスを検索
-                                                    Game_StageInit.fld[a*Game_StageInit.fldw+b] = 11;   //フリック無効マスに変更
-                                                    mainBGP.SetChip(b,a,11,1,1,1);
+                                                if (Game_StageInit.fld[c*Game_StageInit.fldw+b]==10) {  //フリック有効マスを検索
+                                                    Game_StageInit.fld[c*Game_StageInit.fldw+b] = 11;   //フリック無効マスに変更
+                                                    mainBGP.SetChip(b,c,11,1,1,1);
                                                 }
                                             }
                                         }
@@ -137,11 +137,11 @@ public class Game_PlayerCtrl : MonoBehaviour {
                             Game_FinishJudge.score += 10;                           //スコアを１０足す
                             bgFJ.DrawScore(Game_FinishJudge.score);                 //スコア描画
                                                 
-                            for (a=0 ; a<Game_StageInit.flditc ; a++) {             //アイテムを消す
-                                Game_StageInit.fld[Game_StageInit.fldit[a,1]*Game_StageInit.fldw
-                                    +Game_StageInit.fldit[a,0]] = 0;
-                                mainBGP.SetChip(Game_StageInit.fldit[a,0]
-                                    ,Game_StageInit.fldit[a,1],0,1,1,1);
+                            for (b=0 ; b<Game_StageInit.flditc ; b++) {             //アイテムを消す
+                                Game_StageInit.fld[Game_StageInit.fldit[b,1]*Game_StageInit.fldw
+                                    +Game_StageInit.fldit[b,0]] = 0;
+                                mainBGP.SetChip(Game_StageInit.fldit[b,0]
+                                    ,Game_StageInit.fldit[b,1],0,1,1,1);
                             }
                         }
                     }
