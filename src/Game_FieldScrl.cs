@@ -33,8 +33,7 @@ public class Game_FieldScrl : MonoBehaviour {
 	public void BGScr() {
 		while (true) {
 			if (127 <= myy - scry && myy - scry < (127 + 2)) break;
-			if ((127 + 
-				 2) <= myy - scry && (Game_StageInit.fldh - 1) * 16 - 241 < scry) break;
+			if ((127 + 2) <= myy - scry && (Game_StageInit.fldh - 1) * 16 - 241 < scry) break;
 			if (myy - scry < 127 && scry <= 0) break;
 			if ((127 + 2) <= myy - scry) scry++;
 			if (myy - scry < 127) scry--;
@@ -44,8 +43,7 @@ public class Game_FieldScrl : MonoBehaviour {
 			// example, myx 300 and scrx 100 end at 172. With fldw 30, stepping stops once scrx
 			// exceeds 223.
 			if (127 <= myx - scrx && myx - scrx < (127 + 2)) break;
-			if ((127 + 
-				 2) <= myx - scrx && (Game_StageInit.fldw - 1) * 16 - 241 < scrx) break;
+			if ((127 + 2) <= myx - scrx && (Game_StageInit.fldw - 1) * 16 - 241 < scrx) break;
 			if (myx - scrx < 127 && scrx <= 0) break;
 			if ((127 + 2) <= myx - scrx) scrx++;
 			if (myx - scrx < 127) scrx--;
