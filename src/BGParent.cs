@@ -11,7 +11,7 @@ public class BGParent : MonoBehaviour {
 	/// <summary>
 	/// Holds 16383 entries, so width times height must stay within that.
 	/// </summary>
-	GameObject[] chipGO = new GameObject[0x3fff];
+	GameObject[] chipGO = new GameObject[16383];
 
 	//マップサイズの設定
 	public void ChangeScr(int w,int h){

@@ -48,6 +48,6 @@ public class Game_FieldScrl : MonoBehaviour {
 			if ((127 + 2) <= myx - scrx) scrx++;
 			if (myx - scrx < 127) scrx--;
 		}
-		mainBGP.OfsBG(new Vector3((-scrx - 0x30) * 0.01f, (-scry - 0x80) * 0.01f, 0));
+		mainBGP.OfsBG(new Vector3((-scrx - 48) * 0.01f, (-scry - 128) * 0.01f, 0));
 	}
 }
