@@ -25,7 +25,7 @@ public class CharParent : MonoBehaviour {
 				wchip = transform.GetChild(pos).gameObject;
 			} else {
 				GameObject prefab = Resources.Load("Prefabs/CharChip") as GameObject;
-				Vector3 position = new Vector3((float)pos* 0.01f * 8.0f, 0f, 0f);
+				Vector3 position = new Vector3(pos * 0.01f * 8.0f, 0f, 0f);
 				wchip = Object.Instantiate(prefab) as GameObject;
 				wchip.transform.parent = transform;//親オブジェクトの登録
 				wchip.transform.localPosition = position;

@@ -32,7 +32,7 @@ public class Game_GetButton : MonoBehaviour {
             for (int i=0 ; i<itc ; i++) {
                 itx = Input.touches[i].position.x;
                 ity = Input.touches[i].position.y;
-                tp = (Vector2)Camera.main.ScreenToWorldPoint(new Vector3(itx,ity,0));
+                tp = Camera.main.ScreenToWorldPoint(new Vector3(itx,ity,0));
                 
                 col = Physics2D.OverlapPoint(tp, ckLM[0]);                  //矢印キー上
                 if (col!=null && col.gameObject.tag=="Button_ArrowUp") {
