@@ -3,7 +3,7 @@ using UnityEngine.UI;              	//UI関係のコードとして取り込む 
 
 public class Submit_NameSend : MonoBehaviour {
 	private bool		submitf;		//二重送信してしまうのを防ぐスイッチ */
-	private	string		name;			//名前送信用格納 */
+	private	string		sendName;		//名前送信用格納 */
 	private InputField	nameIF;		//InputField格納用 */
 	private Text		yscoreT;	//Text格納用/YourScore */
 	private QuickRanking	rankQR;	//QuickRanking格納用 */
@@ -26,9 +26,9 @@ public class Submit_NameSend : MonoBehaviour {
 		if ( !submitf ) {
 			submitf = true;		//スイッチをONにする */
 			//入力された名前を取得 */
-			name = nameIF.text;
+			sendName = nameIF.text;
 			//保存処理を行う */
-			rankQR.SaveRanking(name, Game_FinishJudge.score, null);
+			rankQR.SaveRanking(sendName, Game_FinishJudge.score, null);
 		}
 	}		
 }
