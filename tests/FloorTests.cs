@@ -40,7 +40,7 @@ public class PlayTests {
 	public void ViewScrollsBothWaysAndHidesChipsOutsideTheWindow() {
 		Play.Floor(0);
 		Play.Calm();
-		Assert.False(GameObject.Find("BGChip_9_20") != null);
+		Assert.Null(GameObject.Find("BGChip_9_20"));
 		Play.Do("key Arrow_X 1", "wait 60");
 		Assert.Equal(80, Game_FieldScrl.scrx);
 		Assert.NotNull(GameObject.Find("BGChip_9_20"));
@@ -121,7 +121,7 @@ public class PlayTests {
 		Game_PlayerCtrl me = Play.Floor(0);
 		Play.Calm();
 		Game_PlayerCtrl foe = Play.Player(1);
-		for (int i = 0; i < Game_StageInit.flditc; i++) Game_StageInit.fld[Game_StageInit.fldit[i, 1] * 21 + Game_StageInit.fldit[i, 0]] = kind;
+		for (int i = 0; i < Game_StageInit.flditc; i++) Game_StageInit.fld[Game_StageInit.fldit[i, 1] * Game_StageInit.fldw + Game_StageInit.fldit[i, 0]] = kind;
 		int dots = Game_FinishJudge.misoc;
 		me.SetPos(new Vector3(2 * 16 + 8, 9 * 16 + 8, 0));
 		Play.Do("key Arrow_X -1", "wait 3", "key Arrow_X 0");
@@ -131,7 +131,7 @@ public class PlayTests {
 		Assert.Equal(kind == 16 ? 0 : kind - 11, Game_FinishJudge.itn);
 		Assert.Equal(kind == 16 ? "bgm_02" : "bgm_" + (kind - 1), Play.Music);
 		if (kind == 12) Assert.Equal((8, 1), (me.GetSpd(), foe.GetSpd()));
-		if (kind == 14) Assert.Equal(dots, Game_StageInit.fld.Take(21 * 19).Count(v => v == 11));
+		if (kind == 14) Assert.Equal(dots, Game_StageInit.fld.Take(Game_StageInit.fldw * Game_StageInit.fldh).Count(v => v == 11));
 		if (kind == 13 || kind == 15) {
 			foe.SetDie(0);
 			foe.SetPos(me.GetPos());
@@ -146,7 +146,7 @@ public class PlayTests {
 		Assert.Equal(0, Game_FinishJudge.itn);
 		Assert.Equal("bgm_02", Play.Music);
 		Assert.Equal((4, 2), (me.GetSpd(), Play.Player(2).GetSpd()));
-		if (kind == 14) Assert.Equal(0, Game_StageInit.fld.Take(21 * 19).Count(v => v == 11));
+		if (kind == 14) Assert.Equal(0, Game_StageInit.fld.Take(Game_StageInit.fldw * Game_StageInit.fldh).Count(v => v == 11));
 	}
 
 	[Fact]
